@@ -1,5 +1,4 @@
 using System.Net;
-using System.ServiceModel.Web;
 using Xunit;
 
 namespace RestService.Tests
@@ -22,31 +21,21 @@ namespace RestService.Tests
         [Fact]
         public void PostedRecordComesBackWithItsFields()
         {
-            WebServiceHost host = Service.Open(Address);
-            try
+            using (Service.Open(Address))
             {
                 string body = "{\"record\":{\"name\":\"Ann\",\"age\":42,\"member\":true}}";
                 Assert.Equal(body, Post(body));
-            }
-            finally
-            {
-                host.Close();
             }
         }
 
         [Fact]
         public void RecordNamingAFieldTwiceIsRefusedAndTheServiceGoesOn()
         {
-            WebServiceHost host = Service.Open(Address);
-            try
+            using (Service.Open(Address))
             {
                 WebException refused = Assert.Throws<WebException>(() => Post("{\"record\":{\"a\":1,\"a\":2}}"));
                 Assert.Equal(HttpStatusCode.InternalServerError, ((HttpWebResponse)refused.Response).StatusCode);
                 Assert.Equal("{\"record\":{\"a\":1}}", Post("{\"record\":{\"a\":1}}"));
-            }
-            finally
-            {
-                host.Close();
             }
         }
     }
